@@ -162,6 +162,10 @@ public class rotate : MonoBehaviour {
 			startbeat = true;
 				}
 		if (GUI.Button(new Rect(430,50,180,50), "Exit HeartBeat Mode")){
+			// The colour shift advances lerper in the dark phase, so the fade in must start from 0.
+			if (startbeat == false && exitbeat == false) {
+				lerper = 0.0f;
+			}
 			exitbeat = true;
 				}
 		//Reset, damit man jedes symbol auch ausprobieren kann, ohne das programm neuzustarten
@@ -172,6 +176,7 @@ public class rotate : MonoBehaviour {
 			this.rim.enabled = true;
 			this.left.light.intensity = 2.42f;
 			this.right.light.intensity = 2.95f;
+			this.rim.light.intensity = 8f;
 			this.renderer.material.SetTexture(0, main);
 		}
 		//slider

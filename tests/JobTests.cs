@@ -81,6 +81,11 @@ public class JobTests {
 		Assert.Equal(2.42f, script.left.intensity);
 		Assert.Equal(2.95f, script.right.intensity);
 		Assert.Same(script.main, script.renderer.material.GetTexture(0));
+		// Pressed in the heartbeat's dark phase, it brings the rim light back too.
+		Click(script, 250, 70);
+		Play(script, 2.5f);
+		Click(script, 650, 70);
+		Assert.Equal(8f, script.rim.intensity);
 	}
 
 	[Fact]
