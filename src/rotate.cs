@@ -40,29 +40,29 @@ public class rotate : MonoBehaviour {
 						// At 0.5 per second, lerper reaches 1 after 2 seconds. Mathf.Lerp clamps t
 						// there, so the intensities land on exactly 0.
 						lerper += 0.5f*Time.deltaTime;
-						this.left.light.intensity = Mathf.Lerp (2.42f, 0.0f, lerper);
-						this.right.light.intensity = Mathf.Lerp (2.95f, 0.0f, lerper);
-						this.rim.light.intensity = Mathf.Lerp (8f, 0.0f, lerper);
+						this.left.intensity = Mathf.Lerp (2.42f, 0.0f, lerper);
+						this.right.intensity = Mathf.Lerp (2.95f, 0.0f, lerper);
+						this.rim.intensity = Mathf.Lerp (8f, 0.0f, lerper);
 						// The phase only ends once all three lights read exactly 0. That same
 						// state is what unlocks the dark phase below.
-						if (this.left.light.intensity == 0.0f && this.right.light.intensity == 0.0f && this.rim.light.intensity == 0.0f) {
+						if (this.left.intensity == 0.0f && this.right.intensity == 0.0f && this.rim.intensity == 0.0f) {
 								selfCounter = 5f;
 								lerper = 0.0f;
 								startbeat = false;
 						}
 				} else if (exitbeat == true) {
 			lerper += 0.5f * Time.deltaTime;
-			this.left.light.intensity = Mathf.Lerp (0.0f, 2.42f, lerper);
-			this.right.light.intensity = Mathf.Lerp (0.0f, 2.95f, lerper);
-			this.rim.light.intensity = Mathf.Lerp (0.0f, 8f, lerper);
+			this.left.intensity = Mathf.Lerp (0.0f, 2.42f, lerper);
+			this.right.intensity = Mathf.Lerp (0.0f, 2.95f, lerper);
+			this.rim.intensity = Mathf.Lerp (0.0f, 8f, lerper);
 			// Each frame lerps from the current glow, so it falls faster than linear toward 0.
 			this.renderer.material.SetFloat ("_SelfPower", Mathf.Lerp (this.renderer.material.GetFloat ("_SelfPower"), 0f, lerper));
-			if (this.left.light.intensity == 2.42f && this.right.light.intensity == 2.95f && this.rim.light.intensity == 8.0f) {
+			if (this.left.intensity == 2.42f && this.right.intensity == 2.95f && this.rim.intensity == 8.0f) {
 				selfCounter = 5f;
 				lerper = 0.0f;
 				exitbeat = false;
 			}
-			} else if (this.left.light.intensity == 0.0f && this.right.light.intensity == 0.0f && this.rim.light.intensity == 0.0f) {
+			} else if (this.left.intensity == 0.0f && this.right.intensity == 0.0f && this.rim.intensity == 0.0f) {
 						// Keeps fading toward farbe2 until it is reached, then switches to fading
 						// back toward farbe1.
 						if (this.renderer.material.GetColor ("_SelfIllu") == farbe1 || (farbenwechsel == true && this.renderer.material.GetColor ("_SelfIllu") != farbe2)) { //color change time
@@ -150,8 +150,8 @@ public class rotate : MonoBehaviour {
 		}
 		//set wireframemoode
 		if (GUI.Button(new Rect(100,50,150,50), "Wireframe Mode")){
-			this.left.light.intensity = 0.5f;
-			this.right.light.intensity = 0.5f;
+			this.left.intensity = 0.5f;
+			this.right.intensity = 0.5f;
 			this.rim.enabled = false;
 					this.renderer.material.SetTexture(0, wire);
 		}
@@ -174,13 +174,13 @@ public class rotate : MonoBehaviour {
 			this.left.enabled = true;
 			this.right.enabled = true;
 			this.rim.enabled = true;
-			this.left.light.intensity = 2.42f;
-			this.right.light.intensity = 2.95f;
-			this.rim.light.intensity = 8f;
+			this.left.intensity = 2.42f;
+			this.right.intensity = 2.95f;
+			this.rim.intensity = 8f;
 			this.renderer.material.SetTexture(0, main);
 		}
 		//slider
-		if (this.left.light.intensity == 0.0f && this.right.light.intensity == 0.0f && this.rim.light.intensity == 0.0f) {
+		if (this.left.intensity == 0.0f && this.right.intensity == 0.0f && this.rim.intensity == 0.0f) {
 			GUI.Box (new Rect(0,160,200,30), "Frequenz");
 			// Left end is 5 and right end is 0.01, so dragging right slows the blinking.
 			frequenz = GUI.HorizontalSlider (new Rect(0,190,200,20),frequenz,5f,0.01f); //speed of the blinking of the lights

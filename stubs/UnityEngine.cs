@@ -9,7 +9,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.GetComponent<Renderer>(); } }
-		public Light light { get { return gameObject.GetComponent<Light>(); } }
 
 		// The engine calls a script's private Start, Update and OnGUI this way.
 		public void SendMessage(string methodName) {
