@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // One class, so xunit runs the tests one after another: the stand-in's Time, GUI and Application are static.
-public class JobTests {
+public class RotateTests {
 	static rotate Play(rotate script, float seconds) {
 		for (int i = 0; i < seconds * 60; i++) {
 			Program.PlayFrame(script, null);
